@@ -61,6 +61,8 @@ public class BikeSelection : MonoBehaviour
 
 	void Start()
 	{
+		for(int n = 1; n < bikebuyed.Length; n++)
+			if(PlayerPrefs.GetInt("Bike" + (n + 1) + "unlocked") >= 1) bikebuyed[n] = 1;
 
 		avlb = GUIUtils.FindAndFit("AVLB");
 		free = GUIUtils.FindAndFit("FREE");
@@ -148,6 +150,7 @@ public class BikeSelection : MonoBehaviour
 					gameObject.SendMessage("ButtonClick");
 					if(bikebuyed[bikeno - 1] == 1){
 					
+						Bikeinlevel.newb = bikeno;
 											Checklevel();
 					}
 				}

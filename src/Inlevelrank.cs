@@ -129,7 +129,7 @@ public class Inlevelrank : MonoBehaviour {
 				{
 					audio.clip = button;
 					audio.Play();
-					Upgrade.levelselected=nextno;
+					BikeSelection.levelselected=nextno;
 					Application.LoadLevel("Upgrade");
 					print("next level");
 				}		

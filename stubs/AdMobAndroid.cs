@@ -1,0 +1,31 @@
+// Stand-in for the AdMob Android plug-in: no ad network. A requested interstitial is reported as
+// received on the next frame; a displayed one is printed and dismissed on the next frame.
+using System;
+using UnityEngine;
+
+public static class AdMobAndroid
+{
+	public static void init(string publisherId) { Host.Print("AdMob init " + publisherId); }
+
+	public static void requestInterstital(string adUnitId)
+	{
+		Host.Print("AdMob requestInterstital " + adUnitId);
+		Host.Later(AdMobAndroidManager.Received);
+	}
+
+	public static void displayInterstital()
+	{
+		Host.Print("AdMob displayInterstital");
+		Host.Later(AdMobAndroidManager.Dismissed);
+	}
+}
+
+public static class AdMobAndroidManager
+{
+	public static event Action<string> failedToReceiveAdEvent;
+	public static event Action interstitialDismissingScreenEvent;
+	public static event Action interstitialReceivedAdEvent;
+
+	internal static void Received() { if (interstitialReceivedAdEvent != null) interstitialReceivedAdEvent(); }
+	internal static void Dismissed() { if (interstitialDismissingScreenEvent != null) interstitialDismissingScreenEvent(); }
+}
