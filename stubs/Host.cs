@@ -107,8 +107,9 @@ namespace UnityEngine
 			{
 				if (frame < r.frame || now + 1e-4 < r.due) continue;
 				routines.Remove(r);
-				if (r.method != null && r.owner) Call(r.owner, r.method);
-				else if (r.method == null && r.owner && r.owner.gameObject.activeInHierarchy) Resume(r);
+				if (!r.owner) continue;
+				if (r.method != null) Call(r.owner, r.method);
+				else if (r.owner.gameObject.activeInHierarchy) Resume(r);
 			}
 			GUI.drawn.Clear();
 			foreach (MonoBehaviour b in Behaviours()) if (Runs(b) && b.started) Call(b, "OnGUI");

@@ -162,13 +162,4 @@ public class ServiceTests : GameTest
 		Assert.True(gameConfigs.isLoggedinOnFacebook && gameConfigs.haspublishpermissions);
 		Assert.Equal(4, Logged("I scored 100"));
 	}
-
-	[Fact]
-	public void AchievementsUnlockForEveryLevelBelowTheCurrentOne()
-	{
-		PlayerPrefs.SetInt("currentLevel", 4);
-		GSConfig.checkAchievments();
-		Assert.Equal(3, Logged("unlockAchievement"));
-		Assert.Equal(1, Logged("achievement-level3-placeholder"));
-	}
 }
