@@ -90,6 +90,10 @@ public static class Program
 				else view.LoadURL(rest);
 				Host.Frame();
 				break;
+			case "rate":
+				RateMe.Tap(rest);
+				Host.Frame();
+				break;
 			case "load":
 				Application.LoadLevel(rest);
 				Host.Frame();

@@ -89,6 +89,8 @@ public class LevelTests : GameTest
 		Do("wait 1");
 		Assert.Equal(1, Logged("AdMob displayInterstital"));
 		Assert.Equal(1, Logged("RateMe dialog"));
+		Do("rate Rate");
+		Assert.Equal(1, Logged("RateMePluginExample - Rate button clicked"));
 		Assert.NotNull(Find("PromoSet(Clone)"));
 		Assert.Equal(1, Logged("unlockAchievement achievement-level1-placeholder"));
 		Assert.Equal(0, Logged("achievement-level2"));
