@@ -22,11 +22,12 @@ public class HealthController : UnityEngine.MonoBehaviour {
         if (col.gameObject.tag == "Untagged" && HealthTexture) {
             hitCount++;
             UnityEngine.Debug.Log("Hit The car");
-            // Thresholds are checked highest first; from 18 hits on, each further hit sends Rank6
-            // again.
+            // Thresholds are checked highest first; only the 18th hit sends Rank6.
             if (hitCount >= 18) {
                 GuiTextureSizer(HealthTexture, 0f, 20f);
-                UnityEngine.GameObject.Find("Rank").SendMessage("Rank6");
+                if (hitCount == 18) {
+                    UnityEngine.GameObject.Find("Rank").SendMessage("Rank6");
+                }
             } else if (hitCount >= 10) {
                 GuiTextureSizer(HealthTexture, 50f, 20f);
             } else if (hitCount >= 5) {

@@ -113,6 +113,7 @@ public class gameConfigs : MonoBehaviour
 		buyProClcikedOnce = false;
 		gamePromoClcikedOnce = false;
 		gamePromoClcikedOnce2 = false;
+		promoteClickOnce = false;
 	}
 
 	public static void postOnFacebook()
@@ -180,8 +181,9 @@ public class gameConfigs : MonoBehaviour
 	
 	void failedToReceiveAdEvent( string error )
 	{
-		AdmobReady = true;
+		AdmobReady = false;
 		Debug.Log( "failedToReceiveAdEvent: " + error );
+		Invoke("loadnextad",40);
 	}
 
 	void interstitialDismissingScreenEvent()

@@ -47,7 +47,7 @@ public class LevelTests : GameTest
 	{
 		Play("level2");
 		GUITexture bar = Find("HealthTexture(Clone)").guiTexture;
-		for (int hit = 1; hit <= 18; hit++)
+		for (int hit = 1; hit <= 20; hit++)
 		{
 			Do("hit Player");
 			if (hit == 4) Assert.Equal(200, bar.pixelInset.width);
@@ -55,9 +55,10 @@ public class LevelTests : GameTest
 			if (hit == 10) Assert.Equal(50, bar.pixelInset.width);
 		}
 		Assert.Equal(0, bar.pixelInset.width);
-		Do("wait 2");
+		Do("wait 2.5");
 		Assert.NotNull(Find("lf"));
 		Assert.False(bar.enabled);
+		Assert.Equal(1, Logged("Running ADActionsLevelFail"));
 	}
 
 	[Fact]

@@ -74,6 +74,19 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
+	public void AdMobAsksAgainAfterAFailedRequest()
+	{
+		AdMobAndroid.failing = true;
+		Play("Loading");
+		Do("wait 0.1");
+		Assert.False(gameConfigs.AdmobReady);
+		AdMobAndroid.failing = false;
+		Do("wait 40");
+		Assert.Equal(2, Logged("AdMob requestInterstital"));
+		Assert.True(gameConfigs.AdmobReady);
+	}
+
+	[Fact]
 	public void ChartboostWaitsForTheThirdMenuShow()
 	{
 		Play("level2");
