@@ -55,8 +55,8 @@ public class GUIUtils:MonoBehaviour
 		// Width = Screen.width * w / 1280 and height = width * h / w. Example: a 128x64 button on
 		// a 640 wide screen gets 64x32. A zero height makes xval infinite and the height zero.
 		ff.pixelInset = new Rect(0,0,
-					 (float)(Screen.width/ ydashval),
-					 (float)(Screen.width / zval));
+					 Screen.width / ydashval,
+					 Screen.width / zval);
 					 
 					 
 					 return ff;
