@@ -253,7 +253,7 @@ public class Inlevelrank : MonoBehaviour {
 		impmenu.LevelNum = nextno;
 		
 		//GPGS
-		int score = int.Parse(lcscore.text.ToString());
+		int score = int.Parse(lcscore.text);
 		PlayGameServices.submitScore(GSConfig.LB_1,score);
 		// Called by name after a delay; a renamed method is never called.
 		Invoke("LevelComAd",0.55f);

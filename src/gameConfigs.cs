@@ -438,8 +438,7 @@ public class gameConfigs : MonoBehaviour
 	{
 		Debug.Log("----- IEnumerator LoadImage----:imgg");
 		Debug.Log(LoadXML.imgPromoPath);
-		var link = LoadXML.imgPromoPath.ToString();
-		WWW www2 = new WWW(link);
+		WWW www2 = new WWW(LoadXML.imgPromoPath);
 		yield return www2;
 		if(www2.error == null)
 		{
