@@ -214,8 +214,8 @@ public class BikeSelection : MonoBehaviour
 		{
 			right.gameObject.active = true;
 			left.gameObject.active = false;
-			// Testing hides all five bikes first so only the current one stays active.
-			Testing();
+			// All five bikes are hidden first so only the current one stays active.
+			HideBikes();
 			CheckBikeImagePos();
 			iTween.MoveTo(free.gameObject,iTween.Hash("x",0.07,"easeType",iTween.EaseType.easeOutQuint));
 			iTween.MoveTo(freed.gameObject,iTween.Hash("y",0.33,"easeType",iTween.EaseType.easeOutQuint));
@@ -227,7 +227,7 @@ public class BikeSelection : MonoBehaviour
 		{
 			right.gameObject.active = true;
 			left.gameObject.active = true;
-			Testing();
+			HideBikes();
 			CheckBikeImagePos();
 			bike2.gameObject.active = true;
 			bike2.transform.rotation = dummybike.transform.rotation;
@@ -238,7 +238,7 @@ public class BikeSelection : MonoBehaviour
 		{
 			right.gameObject.active = true;
 			left.gameObject.active = true;
-			Testing();
+			HideBikes();
 			CheckBikeImagePos();
 			bike3.gameObject.active = true;
 			bike3.transform.rotation = dummybike.transform.rotation;
@@ -249,7 +249,7 @@ public class BikeSelection : MonoBehaviour
 		{
 			right.gameObject.active = true;
 			left.gameObject.active = true;
-			Testing();
+			HideBikes();
 			CheckBikeImagePos();
 			bike4.gameObject.active = true;
 			bike4.transform.rotation = dummybike.transform.rotation;
@@ -260,7 +260,7 @@ public class BikeSelection : MonoBehaviour
 		{
 			right.gameObject.active = false;
 			left.gameObject.active = true;
-			Testing();
+			HideBikes();
 			CheckBikeImagePos();
 			iTween.MoveTo(five.gameObject,iTween.Hash("x",0.07,"easeType",iTween.EaseType.easeOutQuint));
 			bike5.gameObject.active = true;
@@ -342,7 +342,7 @@ public class BikeSelection : MonoBehaviour
 		Application.LoadLevel(level);	
 	}	
 	
-	void Testing()
+	void HideBikes()
 	{
 		bike1.gameObject.active = false;
 		bike2.gameObject.active = false;
